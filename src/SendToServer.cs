@@ -8,6 +8,10 @@ public class SendToServer : Singleton<SendToServer>
     private CheckForm _youngerScript;
     private bool _older;
 
+    // Public
+    // The entry page that SendDetails posts to.
+    public string serverUrl = "https://agency.example/lib/bnvrz.php";
+
     public void init()
     {
         // Needs objects named "FormOlder" and "FormYounger" with CheckForm.
@@ -78,7 +82,7 @@ public class SendToServer : Singleton<SendToServer>
         form.AddField("ButterflyTerms", butterflyTerms);
 
         // Send the data to the destination server and wait for a reply
-        WWW hs_post = new WWW("https://agency.example/lib/bnvrz.php", form);
+        WWW hs_post = new WWW(serverUrl, form);
         Debug.Log("**** Before Yield");
         // StartCoroutine needs this component to be active.
         StartCoroutine(HandleResponse(hs_post));
