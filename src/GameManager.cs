@@ -51,11 +51,11 @@ public class GameManager : Singleton<GameManager>
     }
 
     /// <summary>
-    /// Unity passes hasFocus here, so this saves when focus is gained, not lost.
+    /// Unity passes hasFocus here, so this saves when focus is lost.
     /// </summary>
     public void OnApplicationFocus(bool pause) // Write object in the event the app was minimised
     {
-        if(pause)
+        if(!pause)
         {
             Singleton<ReadWriteObject>.Instance.WriteObject();
         }
@@ -113,8 +113,8 @@ public class GameManager : Singleton<GameManager>
     // Check whether a full set was scanned when the target is lost.
     public void imageTargetLost(string name)
     {
-        // Only the set check runs here; the pending find is not cleared, so a target lost before
-        // one second is still counted.
+        // Ends the pending find, so a target lost before one second is not counted.
+        _startTime = 0;
         Singleton<GameDetails>.Instance.checkFullSetScan();
     }
 

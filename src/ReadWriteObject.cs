@@ -81,7 +81,7 @@ public class ReadWriteObject : Singleton<ReadWriteObject>
         //Will create file even if it doesn't exist.
         Debug.Log("### Writing file: " + _saveFile);
         // Logs only; the file is created anyway.
-        if (fileExists())
+        if (!fileExists())
         {
             Debug.Log("Creating File");
         }

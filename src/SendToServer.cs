@@ -29,13 +29,12 @@ public class SendToServer : Singleton<SendToServer>
         {
             // Flags are sent as "1" or "0" strings.
             olderThan15 = "1";
-            // Never set back to false in this class, so after one older submission later errors go
-            // to the older form.
             _older = true; // Used for sending information back to the right form.
         }
         else
         {
             olderThan15 = "0";
+            _older = false;
         }
 
         string comms;
