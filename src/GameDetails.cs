@@ -12,10 +12,7 @@ public class GameDetails : Singleton<GameDetails>
 
     // Public
     public Dictionary<string, int> scanCount = new Dictionary<string, int>();
-    /// <summary>
-    /// Written as the entry count at the head of the save file, so it must equal the number of keys
-    /// in scanCount or the file cannot be read back.
-    /// </summary>
+    // The number of image targets.
     public int numMarkers = 8;
 	
     // Methods

@@ -8,7 +8,8 @@ using System.IO;
 public class ReadWriteObject : Singleton<ReadWriteObject>
 {
     // Private
-    private string _saveFile = Application.persistentDataPath + "/saveFile.gb";
+    // Read when used: the engine forbids persistentDataPath while the component is made.
+    private string _saveFile { get { return Application.persistentDataPath + "/saveFile.gb"; } }
 
 
     // Methods
@@ -92,7 +93,7 @@ public class ReadWriteObject : Singleton<ReadWriteObject>
             BinaryWriter binaryWriter = new BinaryWriter(dataStream);
 
             // Write in the size of the dictionary / number in it
-            binaryWriter.Write(Singleton<GameDetails>.Instance.numMarkers);
+            binaryWriter.Write(Singleton<GameDetails>.Instance.scanCount.Count);
 
             //Write the keys in first
             foreach (string key in Singleton<GameDetails>.Instance.scanCount.Keys)

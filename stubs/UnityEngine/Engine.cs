@@ -12,6 +12,10 @@ namespace UnityEngine
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         private static KeyCode? _heldKey;
 
+        // True while a component is made (its field initializers and constructor run), when the
+        // engine forbids calls such as Application.persistentDataPath.
+        internal static bool constructing;
+
         public static bool quitting { get; internal set; }
 
         // One frame: Start once for each component not yet started, then FixedUpdate and Update,
@@ -108,7 +112,14 @@ namespace UnityEngine
         // Set by the host; the folder is made as the engine makes it.
         public static string persistentDataPath
         {
-            get { return _persistentDataPath; }
+            get
+            {
+                if (Engine.constructing)
+                {
+                    throw new System.InvalidOperationException("persistentDataPath can't be read while a component is made; read it in Awake or Start");
+                }
+                return _persistentDataPath;
+            }
             set
             {
                 Directory.CreateDirectory(value);

@@ -98,7 +98,16 @@ namespace UnityEngine
         // Awake runs at once, as in the engine.
         public T AddComponent<T>() where T : Component
         {
-            T component = Activator.CreateInstance<T>();
+            T component;
+            Engine.constructing = true;
+            try
+            {
+                component = Activator.CreateInstance<T>();
+            }
+            finally
+            {
+                Engine.constructing = false;
+            }
             component.gameObject = this;
             _components.Add(component);
             Engine.Call(component, "Awake");
