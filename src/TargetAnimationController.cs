@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Finds every Animator by object name on Start, and plays the clip for a target by name.
@@ -32,9 +31,6 @@ public class TargetAnimationController : MonoBehaviour
     private Animator _butterflyWorld;
     private Animator _butterflyChar;
 
-
-
-    private static Dictionary<string, int> d;
 
     // Methods
     // Use this for initialization
