@@ -51,11 +51,11 @@ public class GameManager : Singleton<GameManager>
     }
 
     /// <summary>
-    /// Unity passes hasFocus here, so this saves when focus is lost.
+    /// Saves when focus is lost.
     /// </summary>
-    public void OnApplicationFocus(bool pause) // Write object in the event the app was minimised
+    public void OnApplicationFocus(bool hasFocus) // Write object in the event the app was minimised
     {
-        if(!pause)
+        if(!hasFocus)
         {
             Singleton<ReadWriteObject>.Instance.WriteObject();
         }
