@@ -6,7 +6,7 @@ using Vuforia;
 using Xunit;
 using static Game;
 
-// One test for each job of shared/JOBS.md.
+// One test for each thing the player does with the game.
 public class JobTests
 {
     [Fact]
